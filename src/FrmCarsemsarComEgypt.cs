@@ -1,4 +1,6 @@
 using System;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using Sunny.UI;
 
@@ -6,6 +8,48 @@ namespace Obsalin
 {
     public partial class FrmCarsemsarComEgypt : FrmWithCallBack
     {
+        public FrmCarsemsarComEgypt()
+        {
+            InitializeComponent();
+            BtnProses.Text = BaseConfig<TranslationTable>.Current.Start;
+        }
+
+        private async void FrmCarsemsarComEgypt_Load(object sender, EventArgs e)
+        {
+            await Browser.EnsureCoreWebView2Async();
+            FilterUrls();
+            RetrieveSetting();
+        }
+
+        private void BtnProses_Click(object sender, EventArgs e)
+        {
+            if (Session.IsProcessing) Proses();
+        }
+
+        private void BtnOtherOptions_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FrmCarsemsarComEgyptSetting(Session))
+                if (frm.ShowDialog(this) == DialogResult.OK) SaveSession(false);
+        }
+
+        // Visits each saved result, waiting the detail interval after each.
+        private async void GetDetail()
+        {
+            var random = new Random();
+            Progres.Maximum = Result.Datas.Count;
+            foreach (var data in Result.Datas)
+            {
+                if (!Session.IsProcessing) return;
+                Browser.CoreWebView2.Navigate(data.Url);
+                IncrementProgress();
+                TimerWaiting.Interval = 1000 * random.Next(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax + 1);
+                Waiting.Visible = true;
+                TimerWaiting.Start();
+                while (TimerWaiting.Enabled) await Task.Delay(100);
+            }
+            if (Session.IsProcessing) Proses();
+        }
+
         private void RetrieveSetting()
         {
             BtnContinue.Visible = false;
@@ -38,7 +82,7 @@ namespace Obsalin
         {
             if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                string[] strings = Session.Cfg.FilterUrls.Split("䊻", StringSplitOptions.None);
+                string[] strings = Session.Cfg.FilterUrls.Split(new[] { "䊻" }, StringSplitOptions.None);
                 Browser.InitFilterUrl(strings, CoreWebView2WebResourceContext.All);
             }
         }

@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+	public class AppResultData
+	{
+		public string Url { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace Obsalin
+{
+	public enum FormStatus
+	{
+		Stopped,
+		Completed
+	}
+}
