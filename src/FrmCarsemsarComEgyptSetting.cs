@@ -170,7 +170,7 @@ namespace Obsalin
             LblOptions.Text = _ct.Options;
             IsSaveOnlyHasPhone.Text = _ct.IsSaveOnlyHasPhone;
             LblInterval.Text = _ct.Interval;
-            LblIntervalList.Text = _ct.GetDetail;
+            LblIntervalList.Text = _ct.GetList;
             LblIntervalNextPage.Text = _ct.NextPage;
             LblIntervalDetail.Text = _ct.GetDetail;
             LblSecond1.Text = _ct.Seconds;
@@ -194,7 +194,7 @@ namespace Obsalin
                     var _s = StringHelper.GetBetween(PhoneFormat.Text, "{", ":");
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        string[] _inits = FilterPhoneInitial.Text.Split(new string[] { " " }, StringSplitOptions.None);
+                        string[] _inits = FilterPhoneInitial.Text.Split(new string[] { "," }, StringSplitOptions.None);
                         List<string> readers = new List<string>();
                         foreach (var _init in _inits)
                         {

@@ -22,6 +22,8 @@ namespace Obsalin
 
 		public string Interval { get; set; } = "Interval";
 
+		public string GetList { get; set; } = "List";
+
 		public string GetDetail { get; set; } = "Detail";
 
 		public string NextPage { get; set; } = "Next page";
