@@ -82,8 +82,7 @@ namespace Obsalin
         {
             if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                string[] strings = Session.Cfg.FilterUrls.Split(new[] { "䊻" }, StringSplitOptions.None);
-                Browser.InitFilterUrl(strings, CoreWebView2WebResourceContext.All);
+                Browser.InitFilterUrl(Session.Cfg.FilterUrls.Split(new[] { "䊻" }, StringSplitOptions.None), CoreWebView2WebResourceContext.All);
             }
         }
 
