@@ -50,7 +50,7 @@ namespace Obsalin
             Load += FrmCarsemsarComEgypt_Load;
             BtnProses.Click += BtnProses_Click;
             BtnOtherOptions.Click += BtnOtherOptions_Click;
-            TimerWaiting.Tick += (sender, e) => StartWaiting();
+            TimerWaiting.Tick += (sender, e) => StopWaiting();
             timerSaveSetting.Tick += (sender, e) => SaveSession(true);
         }
     }

@@ -72,7 +72,7 @@ namespace Obsalin
             }
         }
 
-        private void StartWaiting()
+        private void StopWaiting()
         {
             TimerWaiting.Stop();
             Waiting.Visible = false;

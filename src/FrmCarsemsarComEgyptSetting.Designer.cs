@@ -26,17 +26,17 @@ namespace Obsalin
             LblInterval = new UILabel { Left = 10, Top = 235 };
             LblIntervalList = new UILabel { Left = 20, Top = 263 };
             IntervalListMin = new UITextBox { Left = 150, Top = 260, Width = 40 };
-            uiLabel11 = new UILabel { Left = 195, Top = 263, Width = 15, Text = "-" };
+            LblListDash = new UILabel { Left = 195, Top = 263, Width = 15, Text = "-" };
             IntervalListMax = new UITextBox { Left = 210, Top = 260, Width = 40 };
             LblSecond1 = new UILabel { Left = 255, Top = 263 };
             LblIntervalNextPage = new UILabel { Left = 20, Top = 293 };
             IntervalNextPageMin = new UITextBox { Left = 150, Top = 290, Width = 40 };
-            uiLabel7 = new UILabel { Left = 195, Top = 293, Width = 15, Text = "-" };
+            LblNextPageDash = new UILabel { Left = 195, Top = 293, Width = 15, Text = "-" };
             IntervalNextPageMax = new UITextBox { Left = 210, Top = 290, Width = 40 };
             LblSecond2 = new UILabel { Left = 255, Top = 293 };
             LblIntervalDetail = new UILabel { Left = 20, Top = 323 };
             IntervalDetailMin = new UITextBox { Left = 150, Top = 320, Width = 40 };
-            uiLabel1 = new UILabel { Left = 195, Top = 323, Width = 15, Text = "-" };
+            LblDetailDash = new UILabel { Left = 195, Top = 323, Width = 15, Text = "-" };
             IntervalDetailMax = new UITextBox { Left = 210, Top = 320, Width = 40 };
             LblSecond3 = new UILabel { Left = 255, Top = 323 };
             BtnReset = new UISymbolButton { Left = 20, Top = 360, Width = 130 };
@@ -44,9 +44,9 @@ namespace Obsalin
             FilterUrls = new UITextBox { Left = 10, Top = 35, Width = 440, Height = 330, Multiline = true, ScrollBars = ScrollBars.Both };
             TabOptions.Controls.AddRange(new Control[] { LblLogin, LblUsername, Username, LblPassword, Password, LblOptions,
                 IsSaveOnlyHasPhone, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo,
-                LblInterval, LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,
-                LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, BtnReset });
+                LblInterval, LblIntervalList, IntervalListMin, LblListDash, IntervalListMax, LblSecond1,
+                LblIntervalNextPage, IntervalNextPageMin, LblNextPageDash, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, LblDetailDash, IntervalDetailMax, LblSecond3, BtnReset });
             TabFilters.Controls.AddRange(new Control[] { LblFilterUrls, FilterUrls });
             Tab1.TabPages.AddRange(new[] { TabOptions, TabFilters });
             Controls.Add(Tab1);

@@ -15,7 +15,7 @@ namespace Obsalin
         // -------------------------------------------------------------------------------
         #region Constructor
         private AppSession Session;
-        private bool SdhInit = false;
+        private bool IsInitialized = false;
         private System.ComponentModel.IContainer components = null;
         private UITabControl Tab1;
         private TabPage TabOptions;
@@ -25,14 +25,14 @@ namespace Obsalin
         private UILabel LblSecond1;
         private UITextBox IntervalListMin;
         private UILabel LblIntervalList;
-        private UILabel uiLabel11;
+        private UILabel LblListDash;
         private UITextBox IntervalListMax;
-        private UILabel uiLabel7;
+        private UILabel LblNextPageDash;
         private UITextBox IntervalNextPageMax;
         private UILabel LblSecond2;
         private UITextBox IntervalNextPageMin;
         private UILabel LblIntervalNextPage;
-        private UILabel uiLabel1;
+        private UILabel LblDetailDash;
         private UITextBox IntervalDetailMax;
         private UILabel LblSecond3;
         private UITextBox IntervalDetailMin;
@@ -66,13 +66,13 @@ namespace Obsalin
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsInitialized) SetFilterPhoneInitial();
         }
 
         private void FrmCarsemsarComEgyptSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
-            SdhInit = true;
+            IsInitialized = true;
             SetFilterPhoneInitial();
         }
 
@@ -125,7 +125,7 @@ namespace Obsalin
 
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsInitialized) SetFilterPhoneInitial();
         }
 
         #endregion Constructor
@@ -193,12 +193,12 @@ namespace Obsalin
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
                         string[] _inits = FilterPhoneInitial.Text.Split(new string[] { "," }, StringSplitOptions.None);
-                        List<string> readers = new List<string>();
+                        List<string> prefixes = new List<string>();
                         foreach (var _init in _inits)
                         {
-                            readers.Add(_s + _init + ";");
+                            prefixes.Add(_s + _init + ";");
                         }
-                        _value = string.Join(",", readers);
+                        _value = string.Join(",", prefixes);
                     }
                 }
             }
